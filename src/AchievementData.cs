@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// One achievement entry: id, name and icon.
+/// </summary>
+[System.Serializable]
+public class AchievementData 
+{
+    public int id;
+    public string achievementName;
+    public Sprite sprite;
+}
