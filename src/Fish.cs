@@ -126,11 +126,9 @@ public class Fish : BaseProp
             return;
         GetObj("Fish").GetComponent<Image>().enabled = false;
         OpenObj("FishZhua");
+        StartCoroutine(DeletyS22());
     }
 
-    /// <summary>
-    /// This coroutine is never started in the code shown.
-    /// </summary>
     IEnumerator DeletyS22()
     {
         yield return new WaitForSeconds(0.2f);

@@ -1,4 +1,3 @@
-using Core.Tool;
 using DG.Tweening;
 using System.Collections;
 using UnityEngine;

@@ -15,6 +15,11 @@ public class StartPanel : MonoBehaviour
     {
         // Sync the icon on load so it reflects the stored sound value before any click.
         ChangeIcon();
+        // Coming back from a level (UIGameManager.OnBackBtn) opens the level choice panel.
+        if (PlayerPrefs.GetString("OpenPanel") == "ChoicePanel")
+        {
+            OpenPanel();
+        }
     }
 
     public void OnStartBtn()

@@ -62,9 +62,7 @@ public class TiZi : BaseProp
                     GetObj("Mother").transform.DOMove(GetObj("MotherEnd").transform.position,0.5f).OnComplete(()=> {
                         CloseObj("XiaoGangPing");
                         OpenObj("XiangGangRun2");
-                        // This moves XiaoGangRun while XiangGangRun2 was opened; those names
-                        // differ as written.
-                        GetObj("XiaoGangRun").transform.DOMove(GetObj("XiaoGangRunEnd").transform.position, 2).OnComplete(()=> {
+                        GetObj("XiangGangRun2").transform.DOMove(GetObj("XiaoGangRunEnd").transform.position, 2).OnComplete(()=> {
                             Singleton<UIGameManager>.Instance.GameOver("无丝袜&小坏大喊&被妈妈追");
                         });
                     });
