@@ -82,12 +82,18 @@ namespace UnityEngine
             for (int i = (int)Math.Round(seconds / frameTime); i > 0; i--) Frame();
         }
 
+        // The pointer moved to a screen position, then one frame.
+        public static void Move(Vector3 position)
+        {
+            Input.mousePosition = position;
+            Frame();
+        }
+
         // A mouse release at a screen position, for one frame.
         public static void Click(Vector3 position)
         {
-            Input.mousePosition = position;
             Input.mouseUp = true;
-            Frame();
+            Move(position);
         }
 
         // A key pressed for one frame.
