@@ -139,7 +139,7 @@ public static class Scenes
     }
 
     // Level 1: the dog's bowl and the dog food to pick up.
-    private static void LevelContent(Scene scene, int level)
+    public static void LevelContent(Scene scene, int level)
     {
         if (level != 1) return;
         scene.levelType = LevelType.TwoMove;
