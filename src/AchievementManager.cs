@@ -10,7 +10,6 @@ public class AchievementManager : Singleton<AchievementManager>
     {
         base.Awake();
         DontDestroyOnLoad(gameObject);
-        Init();
     }
 
     /// <summary>
