@@ -28,20 +28,6 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object target)
-        {
-            if (target is GameObject gameObject)
-            {
-                Engine.Destroy(gameObject);
-            }
-            else if (target is Component component)
-            {
-                component.gameObject.components.Remove(component);
-                if (component is MonoBehaviour behaviour) Engine.Sleep(behaviour);
-                component.destroyed = true;
-            }
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             Transform root = (target as GameObject ?? ((Component)target).gameObject).transform;
@@ -105,7 +91,7 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
         public Quaternion rotation { get; set; }
-        public Transform parent { get { return _parent; } set { SetParent(value); } }
+        public Transform parent { get { return _parent; } }
         public int childCount { get { return children.Count; } }
 
         // The world position is the parents' positions plus the local one (no rotation or scale).
@@ -201,7 +187,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Pause() { isPlaying = false; }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip) { }
     }
 
@@ -288,7 +273,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
     }
 
-    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, French, Japanese, Korean }
+    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese, Korean }
 
     public static class Application
     {
