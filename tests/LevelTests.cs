@@ -609,7 +609,10 @@ public class LevelTests
         Objects(3, "XiaoGang:XiaoGang:Prop Merged:Prop -XiaoGangTakeLiu");
         Obj("XiaoGang").GetComponent<Prop>().id = 20212;
         Obj("XiaoGang").GetComponent<XiaoGang>().mergeProp = Obj("Merged").GetComponent<Prop>();
-        Player.PickUp(Scenes.Obj("Held", UI.gamePanelArray[2]).AddComponent<Prop>().Id(20244));
+        Prop held = Scenes.Obj("Held", UI.gamePanelArray[2]).AddComponent<Prop>();
+        held.id = 20244;
+        held.sprite = new Sprite();
+        Player.PickUp(held);
         Use(20245, "XiaoGang");
         Run(0.7f);
         Assert.False(Singleton<ItemPack>.Instance.IsContainsItem(20244));
@@ -660,15 +663,5 @@ public class LevelTests
         Assert.False(UI.ItemPack.activeSelf);
         Use(20221, "XiaoAi");
         Assert.False(UI.isGameStart);
-    }
-}
-
-static class PropExtensions
-{
-    public static Prop Id(this Prop prop, int id)
-    {
-        prop.id = id;
-        prop.sprite = new Sprite { name = prop.name };
-        return prop;
     }
 }
