@@ -55,12 +55,13 @@ public class ChoicePanel : MonoBehaviour
     /// </summary>
     public void OnLevelBtn(int num)
     {
-        if (GetLevel(num) > Singleton<GameManager>.Instance.currenMaxLevel)
+        int level = GetLevel(num);
+        if (level > Singleton<GameManager>.Instance.currenMaxLevel)
         {
             return;
         }
         Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
-        PlayerPrefs.SetInt("TZSCurrentLevel", GetLevel(num));
+        PlayerPrefs.SetInt("TZSCurrentLevel", level);
         SceneManager.LoadScene("Game");
     }
 }

@@ -45,9 +45,10 @@ public class ItemPack : Singleton<ItemPack>
 
     public void RemveItem(int id)
     {
-        if (GetGrid(id) != null)
+        ItemGrid itemGrid = GetGrid(id);
+        if (itemGrid != null)
         {
-            GetGrid(id).TakeAway();
+            itemGrid.TakeAway();
         }
     }
 

@@ -107,7 +107,6 @@ namespace UnityEngine
         public static void Clear()
         {
             foreach (GameObject gameObject in objects.ToList()) Destroy(gameObject);
-            objects.Clear();
             coroutines.Clear();
             DG.Tweening.TweenRunner.Clear();
             PlayerPrefs.DeleteAll();
