@@ -93,6 +93,7 @@ public static class Scenes
         root = Obj("Canvas");
         UIGameManager ui = root.AddComponent<UIGameManager>();
         ui.levelText = Add<Text>("LevelText", root);
+        ui.text = Add<Text>("Text", root, false);
         ui.leftBtn = Obj("LeftBtn", root, false);
         ui.rightBtn = Obj("RightBtn", root, false);
         ui.imagePosition = new[] { new Vector3(0, 0), new Vector3(-10, 0), new Vector3(-20, 0) };

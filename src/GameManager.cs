@@ -19,6 +19,7 @@ public class GameManager : Singleton<GameManager>
     public GameObject quan;
     public Transform canvas;
     public Text text;
+    private const string storeUrl = "https://www.taptap.com/app/YOUR_APP_ID";
 
     protected override void Awake()
     {
@@ -100,9 +101,14 @@ public class GameManager : Singleton<GameManager>
         }
 
     }
+    /// <summary>
+    /// Copies the store address to the clipboard and shows it on the level text.
+    /// </summary>
     public void Share()
     {
-
+        GUIUtility.systemCopyBuffer = storeUrl;
+        text.text = storeUrl;
+        text.gameObject.SetActive(true);
     }
 
     //显示视频
@@ -127,7 +133,7 @@ public class GameManager : Singleton<GameManager>
     /// </summary>
     public void Comment()
     {
-        Application.OpenURL("https://www.taptap.com/app/YOUR_APP_ID");
+        Application.OpenURL(storeUrl);
     }
 
     /// <summary>

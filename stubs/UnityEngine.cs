@@ -282,6 +282,12 @@ namespace UnityEngine
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
+    // The device's clipboard, held in memory for the run.
+    public static class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; } = "";
+    }
+
     // Held in memory for the run.
     public static class PlayerPrefs
     {

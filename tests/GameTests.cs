@@ -221,7 +221,12 @@ public class GameTests
         Level(3);
         UI.ClosePanel(UI.ItemPack);
         Assert.False(UI.ItemPack.activeSelf);
+        UI.GameCompelete(null);
         UI.OnShare();
+        Assert.True(UI.text.gameObject.activeSelf);
+        Assert.Equal(GUIUtility.systemCopyBuffer, UI.text.text);
+        Game.Comment();
+        Assert.Equal("OpenURL " + UI.text.text, Engine.log.Last());
         UI.Next();
         Engine.Run(1.1f);
         Assert.Equal("Level 4", UI.levelText.text);
