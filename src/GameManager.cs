@@ -73,14 +73,14 @@ public class GameManager : Singleton<GameManager>
         else
         {
 
-            // Simplified or Traditional system languages both use index 0; only the generic
-            // Chinese value uses index 1.
-            if (Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional)
+            // Simplified or generic Chinese system languages use index 0; Traditional uses index 1,
+            // as the saved codes CN and CT do.
+            if (Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.Chinese)
             {
                 _TipDataGrounp = tipDataAll.tipDataAll[0];
                 return;
             }
-            if (Application.systemLanguage == SystemLanguage.Chinese)
+            if (Application.systemLanguage == SystemLanguage.ChineseTraditional)
             {
                 _TipDataGrounp = tipDataAll.tipDataAll[1];
                 return;

@@ -40,9 +40,9 @@ public class LocalizationManager : Singleton<LocalizationManager>
         switch (Application.systemLanguage)
         {
             case SystemLanguage.ChineseSimplified:
-            case SystemLanguage.ChineseTraditional:
-                return 0;
             case SystemLanguage.Chinese:
+                return 0;
+            case SystemLanguage.ChineseTraditional:
                 return 1;
             case SystemLanguage.Japanese:
                 return 3;

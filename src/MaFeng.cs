@@ -45,6 +45,7 @@ public class MaFeng : BaseProp
 
     void TouFail(string name1,string name2,string name3)
     {
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         CloseObj(name1);
         OpenObj(name2);
         StartCoroutine(TouMaFengFail(name3));

@@ -12,14 +12,15 @@ public class TipPanel : MonoBehaviour, IPointerClickHandler
     public Sprite[] spritesArray;
     public void OnPointerClick(PointerEventData eventData)
     {
-        // The callback runs at most once; it is cleared before the panel hides so a later click
-        // cannot repeat it.
-        if (mBackCall != null)
-        {
-            mBackCall();
-            mBackCall = null;
-        }
+        // The callback runs at most once; it is cleared and the panel hidden before it runs, so a
+        // later click cannot repeat it and a tip that it opens keeps its own callback.
+        System.Action backCall = mBackCall;
+        mBackCall = null;
         gameObject.SetActive(false);
+        if (backCall != null)
+        {
+            backCall();
+        }
     }
 
     private System.Action mBackCall;

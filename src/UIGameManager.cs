@@ -258,8 +258,10 @@ public class UIGameManager : Singleton<UIGameManager>
                 AdmobInterface.instance.ShowInterstitialIE();
             }
         }
-        // Unlike the calls above, this one assumes the ad interface exists.
-        AdmobInterface.instance.ShowRect();
+        if (AdmobInterface.instance != null)
+        {
+            AdmobInterface.instance.ShowRect();
+        }
         OpenPanel(panel);
 
     }
@@ -269,7 +271,10 @@ public class UIGameManager : Singleton<UIGameManager>
     /// </summary>
     public void Next()
     {
-        AdmobInterface.instance.HideRect();
+        if (AdmobInterface.instance != null)
+        {
+            AdmobInterface.instance.HideRect();
+        }
         if (Singleton<SoundManager>.Instance != null)
         {
             Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
@@ -340,7 +345,10 @@ public class UIGameManager : Singleton<UIGameManager>
     /// </summary>
     public void Reset()
     {
-        AdmobInterface.instance.HideRect();
+        if (AdmobInterface.instance != null)
+        {
+            AdmobInterface.instance.HideRect();
+        }
         if (Singleton<SoundManager>.Instance != null)
         {
             Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);

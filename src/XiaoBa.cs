@@ -12,6 +12,7 @@ public class XiaoBa : BaseProp
     {
         if (!Singleton<UIGameManager>.Instance.isGameStart)
             return;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
 
         GetObj("XiaoBaDanZhu").transform.DOMoveX(GetObj("XiaoGangDanZhuEnd").transform.position.x, 2).OnComplete(() =>
         {
@@ -24,7 +25,7 @@ public class XiaoBa : BaseProp
                 GetObj("XiaoGangDanZhuEnd2").transform.position.x,
                 1).OnComplete(() =>{
                 // Checked 3 s after the drop. By then the Meat branch below has already run, so
-                // Tan is active unless something closed it during that last second.
+                // Tan is active only when there was no meat.
                 if (GetObj("Tan").activeSelf)
                     Singleton<UIGameManager>.Instance.GameOver("失败之被暴打");
                 else

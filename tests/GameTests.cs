@@ -200,8 +200,13 @@ public class GameTests
         Assert.Equal("GameOver", Sound.bgm.clip.name);
         Assert.Contains("Ad: interstitial", Engine.log);
         Level(5, null, () => PlayerPrefs.SetInt("TZScurrentMaxLevel", 24));
+        AdmobInterface.instance = null;
         UI.GameCompelete(null);
         Assert.Equal(24, Game.currenMaxLevel);
+        Engine.Run(0.52f);
+        Assert.True(UI.SuccessPanel.activeSelf);
+        UI.Reset();
+        UI.Next();
     }
 
     [Fact]
@@ -261,7 +266,7 @@ public class GameTests
         Assert.Equal("ミミズで魚をおびき寄せてから、網で捕まえよう。", Game.GetTip(22, 0));
         Assert.Null(Game.GetTip(3, 0));
         Boot(() => Application.systemLanguage = SystemLanguage.ChineseTraditional);
-        Assert.Equal("先用火赶走蜜蜂，再去拔草。", Game.GetTip(15, 0));
+        Assert.Equal("先用火趕走蜜蜂，再去拔草。", Game.GetTip(15, 0));
         Boot(() => Application.systemLanguage = SystemLanguage.Korean);
         Assert.StartsWith("불로", Game.GetTip(15, 0));
     }
