@@ -43,15 +43,15 @@ public class MaFeng : BaseProp
         }
     }
 
-    void TouFail(string name1,string name2,string name3)
+    void TouFail(string pose, string pokePose, string achievementName)
     {
         Singleton<UIGameManager>.Instance.isGameStart = false;
-        CloseObj(name1);
-        OpenObj(name2);
-        StartCoroutine(TouMaFengFail(name3));
+        CloseObj(pose);
+        OpenObj(pokePose);
+        StartCoroutine(TouMaFengFail(achievementName));
     }
 
-    IEnumerator TouMaFengFail(string name3)
+    IEnumerator TouMaFengFail(string achievementName)
     {
         // The poking pose shows for 0.5 seconds before the nest empties and the swarm appears.
         yield return new WaitForSeconds(0.5f);
@@ -61,6 +61,6 @@ public class MaFeng : BaseProp
         {
             SoundManager.Instance.PlayEffect(SoundType.MaFeng);
         }
-        Singleton<UIGameManager>.Instance.GameOver(name3);
+        Singleton<UIGameManager>.Instance.GameOver(achievementName);
     }
 }

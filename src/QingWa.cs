@@ -52,12 +52,12 @@ public class QingWa : BaseProp
     /// <summary>
     /// The sit pose stays on screen for 0.5 s before the swollen-hand pose and the failure.
     /// </summary>
-    IEnumerator Delety(string name1, string name2)
+    IEnumerator Delety(string sitPose, string achievementName)
     {
         yield return new WaitForSeconds(0.5f);
-        CloseObj(name1);
+        CloseObj(sitPose);
         OpenObj("XiaoGangZhong");
-        Singleton<UIGameManager>.Instance.GameOver(name2);
+        Singleton<UIGameManager>.Instance.GameOver(achievementName);
     }
     // 点击橙红蛙
     private void ClickHongWa()

@@ -83,12 +83,12 @@ public class SpawnFire : BaseProp
         }
     }
     // 拿木棍或者稻草点火
-    IEnumerator SpawnGunFire(string name1, string name2)
+    IEnumerator SpawnGunFire(string fire, string smoke)
     {
         yield return new WaitForSeconds(1f);
-        CloseObj(name1);
-        OpenObj(name2);
-        if (name1 == "GunFire")
+        CloseObj(fire);
+        OpenObj(smoke);
+        if (fire == "GunFire")
         {
             Singleton<UIGameManager>.Instance.GameOver("木棍点火失败");
         }

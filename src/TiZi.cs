@@ -98,14 +98,14 @@ public class TiZi : BaseProp
     }
     /// <summary>
     /// After 0.5 s the caterpillar image becomes visible, the climb pose is swapped for the fall
-    /// pose, and name3 is reported.
+    /// pose, and the achievement is reported.
     /// </summary>
-    private IEnumerator DeletyS14(string name1,string name2,string name3)
+    private IEnumerator DeletyS14(string climbPose, string fallPose, string achievementName)
     {
         yield return new WaitForSeconds(0.5f);
         GetObj("MaoMao").GetComponent<UnityEngine.UI.Image>().enabled = true;
-        CloseObj(name1);
-        OpenObj(name2);
-        Singleton<UIGameManager>.Instance.GameOver(name3);
+        CloseObj(climbPose);
+        OpenObj(fallPose);
+        Singleton<UIGameManager>.Instance.GameOver(achievementName);
     }
 }

@@ -215,12 +215,12 @@ public class UIGameManager : Singleton<UIGameManager>
     /// <summary>
     /// 游戏失败
     /// </summary>
-    public void GameOver(string achievemtnName1 = null)
+    public void GameOver(string achievementName = null)
     {
         // Null or empty names skip the achievement check.
-        if (!string.IsNullOrEmpty(achievemtnName1))
+        if (!string.IsNullOrEmpty(achievementName))
         {
-            ChangeIsNew(achievemtnName1);
+            ChangeIsNew(achievementName);
         }
         StartCoroutine(Delety(FailedPanel));
     }
@@ -300,11 +300,11 @@ public class UIGameManager : Singleton<UIGameManager>
     /// <summary>
     /// 游戏完成
     /// </summary>
-    public void GameCompelete(string achievemtnName1 = null)
+    public void GameCompelete(string achievementName = null)
     {
-        if (!string.IsNullOrEmpty(achievemtnName1))
+        if (!string.IsNullOrEmpty(achievementName))
         {
-            ChangeIsNew(achievemtnName1);
+            ChangeIsNew(achievementName);
         }
         // The per-level "TZSComplete" key ensures the unlock counter advances only on a level's
         // first completion.
