@@ -9,14 +9,11 @@ public class Success : MonoBehaviour
 
     public Image image;
 
-    private int num;
-
     private void OnEnable()
     {
         // The integer overload excludes the max, giving 0 to Count-1. An empty games list makes
         // the index below throw.
-        num = Random.Range(0, game.games.Count);
-        gameUrl = game.games[num];
+        gameUrl = game.games[Random.Range(0, game.games.Count)];
         // A new game is picked each time the screen is enabled.
         image.sprite = gameUrl.sprite;
     }

@@ -52,7 +52,7 @@ public class Tadpole : BaseProp
                     Singleton<UIGameManager>.Instance.GameCompelete("成功抓到蝌蚪");
                 });
 
-            }); ;
+            });
         });
     }
     // 用捕网挡住

@@ -241,8 +241,7 @@ public class UIGameManager : Singleton<UIGameManager>
             }
             // Range(1, 4) yields 1 to 3, so a win shows an interstitial about one time in three; a
             // loss always tries to show one.
-            int number = Random.Range(1, 4);
-            if (number >= 3 && AdmobInterface.instance != null)
+            if (Random.Range(1, 4) >= 3 && AdmobInterface.instance != null)
             {
                 AdmobInterface.instance.ShowInterstitialIE();
             }

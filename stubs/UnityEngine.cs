@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Transform parent, bool worldPositionStays)
         {
-            GameObject copy = Engine.Copy(original, parent == null ? null : parent);
+            GameObject copy = Engine.Copy(original, parent);
             Engine.Propagate(copy, true);
             return copy;
         }
