@@ -1,7 +1,6 @@
 using DG;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 
 /// <summary>

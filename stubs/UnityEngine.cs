@@ -351,9 +351,3 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() { return new Scene { name = Engine.activeScene }; }
     }
 }
-
-namespace UnityEngine.SocialPlatforms
-{
-    // Named by XiaoAi.cs; nothing of it is used.
-    internal class Unused { }
-}
