@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The frame of the game, one test a job of shared/jobs.md, through the example's scenes.
+// The frame of the game, played through the example's scenes.
 public class GameTests
 {
     static SoundManager Sound { get { return Singleton<SoundManager>.Instance; } }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// One test a level object, through a tap or job 9's drag and the time its tweens take, then the
+// One test a level object, through a tap or an item's drag and the time its tweens take, then the
 // branches that end differently and the rules the level objects rest on.
 public class LevelTests
 {
